@@ -55,15 +55,15 @@ namespace ConsoleApp
         }
 
         /// <summary>
-        /// Drops only the last extension and keeps its dot, so "a.b.doc" gives "a.b." and a name
-        /// without a dot gives "name.".
+        /// Drops only the file name's last extension and keeps its dot, so "a.b.doc" gives "a.b." and a
+        /// file name without a dot gives "name.", even in a folder whose name has a dot.
         /// </summary>
         static private string Trimm(string input)
         {
             string[] s = input.Split('.');
-            if (s.Length == 1)
+            if (s.Length == 1 || s[s.Length - 1].IndexOfAny(new char[] { System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar }) >= 0)
             {
-                return s[0] + ".";
+                return input + ".";
             }
 
             string output = "";

@@ -12,7 +12,7 @@ namespace ProtocolTypesetting.Tests
         [Fact]
         public void ExportWritesTheLinesIntoTheSiblingPdf()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".d");
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, "minutes.txt");
             File.WriteAllLines(path, new string[] { "Protocol", "", "Ärger über Maße" });
@@ -24,6 +24,10 @@ namespace ProtocolTypesetting.Tests
             Assert.Contains("(Protocol)", content);
             Assert.Contains("(Ärger über Maße)", content);
             Assert.Contains("( )", content);
+
+            File.WriteAllLines(Path.Combine(folder, "notes"), new string[] { "Notes" });
+            typeof(Reader).Assembly.EntryPoint.Invoke(null, new object[] { new string[] { Path.Combine(folder, "notes") } });
+            Assert.True(File.Exists(Path.Combine(folder, "notes.pdf")));
         }
 
         [Fact]
