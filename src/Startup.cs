@@ -32,7 +32,7 @@ namespace ConsoleApp
             // Trimm always ends in a dot, so appending "pdf" gives the sibling PDF name.
             string targetPath = Trimm(path) + "pdf";
             if (System.IO.File.Exists(targetPath)) {
-                targetPath = Override(targetPath);
+                targetPath = Overwrite(targetPath);
             }
 
             Console.WriteLine("Export: " + targetPath);
@@ -84,7 +84,7 @@ namespace ConsoleApp
             Environment.Exit(0);
         }
 
-        static private string Override(string s)
+        static private string Overwrite(string s)
         {
             // Cancel is the default button, so pressing Enter keeps the existing PDF.
             DialogResult result = MessageBox.Show("The File " + s + " already exists. Do you want to overwrite it?","Overwrite?", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
